@@ -151,9 +151,8 @@ namespace Skins
 				break;
 			}
 
-			// CurrentPlayerSkin falls back to the first array entry, so this check never sees
-			// null; the default is only picked up through that fallback, not through SelectSkin.
-			if (CurrentPlayerSkin == null)
+			// Nothing selected yet, as on a first launch: the default skin is selected and saved.
+			if (_currentPlayerSkin == null)
 			{
 				SelectSkin(SkinType.Player, playerDefaultSkin.Id);
 			}
@@ -170,7 +169,7 @@ namespace Skins
 				break;
 			}
 
-			if (CurrentGroundSkin == null)
+			if (_currentGroundSkin == null)
 			{
 				SelectSkin(SkinType.Ground, groundDefaultSkin.Id);
 			}
@@ -187,7 +186,7 @@ namespace Skins
 				break;
 			}
 
-			if (CurrentSettingSkin == null)
+			if (_currentSettingSkin == null)
 			{
 				SelectSkin(SkinType.Setting, settingDefaultSkin.Id);
 			}

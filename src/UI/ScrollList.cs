@@ -136,7 +136,7 @@ public abstract class ScrollList<ItemRenderer, ItemRendererData> : MonoBehaviour
     {
         StopAnimations();
         // A drag clears the selection; it is set again when the snap finishes choosing an item.
-        SelectItem(null, false, false);
+        SelectItem((ItemRenderer) null, false, false);
     }
 
     public void OnEndDrag(PointerEventData data)

@@ -1,0 +1,9 @@
+namespace Events
+{
+    public class ButtonEvent : Event
+    {
+        public ButtonEvent(string type) : base(type)
+        {
+        }
+    }
+}
