@@ -32,9 +32,9 @@ namespace UnityEngine
             return GetComponentsInChildren<T>().FirstOrDefault();
         }
 
-        public T[] GetComponentsInChildren<T>()
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
-            return gameObject.SelfAndActiveChildren().SelectMany(go => go.GetComponents<T>()).ToArray();
+            return gameObject.SelfAndChildren(includeInactive).SelectMany(go => go.GetComponents<T>()).ToArray();
         }
 
         public T GetComponentInParent<T>()

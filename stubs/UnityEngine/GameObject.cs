@@ -84,11 +84,12 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// This object and its active children, parents before their children.
+        /// This object and its children, parents before their children.
         /// </summary>
-        internal IEnumerable<GameObject> SelfAndActiveChildren()
+        internal IEnumerable<GameObject> SelfAndChildren(bool includeInactive)
         {
-            return new[] { this }.Concat(transform.Children.Where(c => c.gameObject.activeSelf).SelectMany(c => c.gameObject.SelfAndActiveChildren()));
+            return new[] { this }.Concat(transform.Children.Where(c => includeInactive || c.gameObject.activeSelf)
+                                                  .SelectMany(c => c.gameObject.SelfAndChildren(includeInactive)));
         }
 
         /// <summary>
@@ -112,7 +113,7 @@ namespace UnityEngine
         internal void Destroy()
         {
             ChangeActivation(() => _destroyed = true);
-            foreach (var gameObject in SelfAndAllChildren())
+            foreach (var gameObject in SelfAndChildren(true))
             {
                 All.Remove(gameObject);
                 foreach (var behaviour in gameObject.Components.OfType<MonoBehaviour>().ToArray())
@@ -129,11 +130,6 @@ namespace UnityEngine
             component.gameObject = this;
             Components.Add(component);
             return component;
-        }
-
-        private IEnumerable<GameObject> SelfAndAllChildren()
-        {
-            return new[] { this }.Concat(transform.Children.SelectMany(c => c.gameObject.SelfAndAllChildren()));
         }
 
         private void Enable()
