@@ -16,6 +16,14 @@ namespace UnityEngine
         internal readonly List<Component> Components = new List<Component>();
 
         /// <summary>
+        /// The components of the scene's active objects.
+        /// </summary>
+        internal static IEnumerable<Component> ActiveComponents
+        {
+            get { return All.Where(go => go.activeInHierarchy).SelectMany(go => go.Components); }
+        }
+
+        /// <summary>
         /// Only in this stand-in: a prefab is kept out of the scene, as Unity keeps a prefab
         /// asset, so no message reaches it or its children and FindObjectOfType does not see it.
         /// </summary>

@@ -21,7 +21,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            return GameObject.All.Where(go => go.activeInHierarchy).SelectMany(go => go.Components).OfType<T>().FirstOrDefault();
+            return GameObject.ActiveComponents.OfType<T>().FirstOrDefault();
         }
 
         public static void Destroy(Object obj)
