@@ -13,12 +13,12 @@ namespace Events
 
         public void AddListener(string type, Action<Event> listener)
         {
-            if (!_listeners.ContainsKey(type))
+            if (!_listeners.TryGetValue(type, out var listeners))
             {
-                _listeners[type] = new List<Action<Event>>();
+                _listeners[type] = listeners = new List<Action<Event>>();
             }
 
-            _listeners[type].Add(listener);
+            listeners.Add(listener);
         }
 
         /// <summary>
@@ -26,20 +26,20 @@ namespace Events
         /// </summary>
         public void RemoveListener(string type, Action<Event> listener)
         {
-            if (_listeners.ContainsKey(type))
+            if (_listeners.TryGetValue(type, out var listeners))
             {
-                _listeners[type].Remove(listener);
+                listeners.Remove(listener);
             }
         }
 
         public void DispatchEvent(Event e)
         {
-            if (!_listeners.ContainsKey(e.Type))
+            if (!_listeners.TryGetValue(e.Type, out var listeners))
             {
                 return;
             }
 
-            foreach (var listener in _listeners[e.Type].ToArray())
+            foreach (var listener in listeners.ToArray())
             {
                 listener(e);
             }
