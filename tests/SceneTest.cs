@@ -5,6 +5,7 @@ using Example;
 using Lean.Localization;
 using UnityEngine;
 using Xunit;
+using Event = Events.Event;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 

@@ -88,8 +88,9 @@ namespace Skins
             PlayerPrefs.SetInt(_prefsIsNewKey, 1);
             
             GameEvents.DispatchEvent(new SkinEvent("SkinEvent.Unlocked", Type, Id));
-            // Added on every call, so unlocking the same skin twice registers the handler twice.
+            // Added on every call, so unlocking the same skin twice registers the handlers twice.
             GameEvents.AddListener("GameStartedEvent", OnGameStarted);
+            GameEvents.AddListener("ChallengeEvent.Started", OnGameStarted);
 
             Dictionary<string, object> analyticsParams = new Dictionary<string, object>
             {

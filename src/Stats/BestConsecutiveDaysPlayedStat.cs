@@ -3,6 +3,7 @@ using System.Globalization;
 using Challenges;
 using Events;
 using UnityEngine;
+using Event = Events.Event;
 
 namespace Stats
 {

@@ -3,6 +3,7 @@ using Events;
 using Gameplay.Settings;
 using UnityEngine;
 using UnityEngine.UI;
+using Event = Events.Event;
 
 namespace UI
 {

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's small types: PlayerPrefs (kept in memory), Debug, Mathf, Color,
-// the vectors, Sprite, Canvas, Renderer, Animator and the inspector attributes.
+// the vectors, Sprite, Event, Canvas, Renderer, Animator and the inspector attributes.
 using System;
 using System.Collections.Generic;
 
@@ -133,6 +133,14 @@ namespace UnityEngine
     /// Art is not drawn here: a sprite is a blank placeholder.
     /// </summary>
     public class Sprite : Object
+    {
+    }
+
+    /// <summary>
+    /// The engine's GUI event: no member is used, it is here so that the name Event resolves as
+    /// in Unity.
+    /// </summary>
+    public class Event
     {
     }
 

@@ -49,12 +49,15 @@ namespace Gameplay.Perfect
             // Fade in
             DOTween.Sequence()
                 .Append(DOTween.To(GetBloomIntensity, SetBloomIntensity, _minBloomIntensity, 0.3f).SetEase(Ease.OutCirc))
-                .AppendCallback(() => _updateBloom = true);
+                .AppendCallback(() => _updateBloom = true)
+                .SetId(this);
         }
 
         private void ExitPerfect(Event e)
         {
-            // Cleared before the fade-out, otherwise Update would reset intensity every frame.
+            // Cleared before the fade-out, otherwise Update would reset intensity every frame; a
+            // fade-in still running is killed so that it cannot set it again.
+            DOTween.Kill(this);
             _updateBloom = false;
             
             SetBloomIntensity(_exitBloomIntensity);
