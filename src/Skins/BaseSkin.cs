@@ -27,13 +27,13 @@ namespace Skins
 
             // Keys are built from enum names, so renaming a SkinType or SkinId member orphans the
             // saved state for that skin.
-            string skinTypeGetById = Enum.GetName(typeof(SkinType), skinType);
-            string skinIdGetById = Enum.GetName(typeof(SkinId), skinId);
+            string skinTypeName = Enum.GetName(typeof(SkinType), skinType);
+            string skinIdName = Enum.GetName(typeof(SkinId), skinId);
 
             // Example: a Ground skin with id Beach uses key "Skins_Unlocked_Ground_Beach".
-            _prefsUnlockedKey = "Skins_Unlocked_" + skinTypeGetById + "_" + skinIdGetById;
-            _prefsSelectedKey = "Skins_Selected_" + skinTypeGetById + "_" + skinIdGetById;
-            _prefsIsNewKey = "Skins_IsNew_" + skinTypeGetById + "_" + skinIdGetById;
+            _prefsUnlockedKey = "Skins_Unlocked_" + skinTypeName + "_" + skinIdName;
+            _prefsSelectedKey = "Skins_Selected_" + skinTypeName + "_" + skinIdName;
+            _prefsIsNewKey = "Skins_IsNew_" + skinTypeName + "_" + skinIdName;
             
             // A skin still flagged new on launch keeps waiting for a game start so the flag can be
             // cleared once it is actually used.

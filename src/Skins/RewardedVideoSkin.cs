@@ -12,9 +12,9 @@ namespace Skins
 
         public RewardedVideoSkin(SkinType skinType, SkinId skinId, Currency.PriceTier price, int videosToWatchCount) : base(skinType, skinId, price)
         {
-            string skinTypeGetById = System.Enum.GetName(typeof(SkinType), skinType);
-            string skinIdGetById = System.Enum.GetName(typeof(SkinId), skinId);
-            _prefsVideosWatchedCountKey = "Skins_RewardedVideo_" + skinTypeGetById + "_" + skinIdGetById + "_VideosCount";
+            string skinTypeName = System.Enum.GetName(typeof(SkinType), skinType);
+            string skinIdName = System.Enum.GetName(typeof(SkinId), skinId);
+            _prefsVideosWatchedCountKey = "Skins_RewardedVideo_" + skinTypeName + "_" + skinIdName + "_VideosCount";
 
             _videosToWatchCount = videosToWatchCount;
         }
